@@ -1,0 +1,9 @@
+/// <summary>
+/// An empty class whose only member is a parameterless constructor.
+/// </summary>
+public class MasterResolver
+{
+    public MasterResolver()
+    {
+    }
+}
