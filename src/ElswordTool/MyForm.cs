@@ -74,6 +74,24 @@ namespace ElswordTool
         }
 
         /// <summary>
+        /// Sends the pair at m_currentSlotIndex to the game and moves on; after the last pair, or
+        /// with no queue, the run stops.
+        /// </summary>
+        private void OnSlotTimerTick(object sender, EventArgs e)
+        {
+            if (m_slotQueue != null && m_currentSlotIndex < m_slotQueue.Count)
+            {
+                Tuple<string, string> pair = m_slotQueue[m_currentSlotIndex];
+                GameWindow.ChangeItem(pair.Item1, pair.Item2);
+                m_currentSlotIndex++;
+            }
+            if (m_slotQueue == null || m_currentSlotIndex >= m_slotQueue.Count)
+            {
+                SlotTimer.Stop();
+            }
+        }
+
+        /// <summary>
         /// SlotTimer is created here rather than in the designer, so StartSlotExecution is only
         /// usable on a fully constructed form.
         /// </summary>

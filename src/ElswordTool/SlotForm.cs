@@ -45,6 +45,10 @@ namespace ElswordTool
             LocationChanged += FormPositionHelper.KeepFormOnScreen; // 폼 위치 변경 이벤트 핸들러 추가
             Shown += SlotForm_Shown;
         }
+        private void SlotForm_Shown(object sender, EventArgs e)
+        {
+            BringToFront();
+        }
         /// <summary>
         /// Writes one "name=value" line per entry and replaces the file's previous contents, so the
         /// dictionary is always the full source of the file.

@@ -321,5 +321,37 @@ namespace ZenbeRa {
         private void SIgnUpButton_Click(object sender, EventArgs e) {
             new Register().ShowDialog();
         }
+
+        private void Auth_Click(object sender, EventArgs e) {
+            string key = this.userKey.Text;
+            if (string.IsNullOrWhiteSpace(key)) {
+                MessageBox.Show("아이디를 입력해주세요", " ");
+                return;
+            }
+            // The same file that Login_Load reads follows the save box.
+            string path = Environment.ExpandEnvironmentVariables("%TEMP%\\id.txt");
+            if (this.hopeCheckBox1.Checked) {
+                File.WriteAllText(path, key);
+            } else {
+                File.Delete(path);
+            }
+            DateTime expireTime;
+            bool hasExpireLimit;
+            if (!LicenseServer.Check(key, out expireTime, out hasExpireLimit)) {
+                MessageBox.Show("인증에 실패했습니다", " ");
+                return;
+            }
+            ElswordTool.MyForm form = new ElswordTool.MyForm();
+            form.m_currentUserId = key;
+            form.m_expireTime = expireTime;
+            form.m_hasExpireLimit = hasExpireLimit;
+            this.Hide();
+            form.ShowDialog();
+            this.Close();
+        }
+
+        private void SupportTimer_Tick(object sender, EventArgs e) {
+            this.SupportTimer.Enabled = false;
+        }
     }
 }
