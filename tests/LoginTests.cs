@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using ReaLTaiizor.Controls;
 using Xunit;
+using static ElswordTool.Tests.Windows;
 using ZenbeRa;
 
 namespace ElswordTool.Tests
@@ -15,11 +16,6 @@ namespace ElswordTool.Tests
     public class LoginTests
     {
         static readonly string IdPath = Path.Combine(Environment.GetEnvironmentVariable("TEMP"), "id.txt");
-
-        static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-        }
 
         static Login ShownLogin()
         {
@@ -55,13 +51,13 @@ namespace ElswordTool.Tests
             HopeButton auth = Field<HopeButton>(login, "Auth");
 
             save.Checked = true;
-            Assert.Single(ModalCloser.Run(auth.PerformClick));
+            Assert.Single(CloseModals(auth.PerformClick));
             Assert.Equal("some-key", File.ReadAllText(IdPath));
             Assert.True(login.Visible);
             Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), form => form is MyForm);
 
             save.Checked = false;
-            Assert.Single(ModalCloser.Run(auth.PerformClick));
+            Assert.Single(CloseModals(auth.PerformClick));
             Assert.False(File.Exists(IdPath));
             login.Hide();
         }
@@ -73,7 +69,7 @@ namespace ElswordTool.Tests
             Login login = ShownLogin();
             Field<HopeTextBox>(login, "userKey").Text = "  ";
             Field<HopeCheckBox>(login, "hopeCheckBox1").Checked = false;
-            Assert.Single(ModalCloser.Run(Field<HopeButton>(login, "Auth").PerformClick));
+            Assert.Single(CloseModals(Field<HopeButton>(login, "Auth").PerformClick));
             Assert.Equal("kept", File.ReadAllText(IdPath));
             login.Hide();
         }
@@ -82,7 +78,7 @@ namespace ElswordTool.Tests
         public void SignUpOpensTheModalDialog()
         {
             Login login = ShownLogin();
-            string dialog = Assert.Single(ModalCloser.Run(Field<Button>(login, "SIgnUpButton").PerformClick));
+            string dialog = Assert.Single(CloseModals(Field<Button>(login, "SIgnUpButton").PerformClick));
             Assert.StartsWith("가입", dialog);
             login.Hide();
         }

@@ -7,17 +7,13 @@ using System.Reflection;
 using System.Windows.Forms;
 using ReaLTaiizor.Controls;
 using Xunit;
+using static ElswordTool.Tests.Windows;
 
 namespace ElswordTool.Tests
 {
     public class SlotTests
     {
         static readonly string SlotPath = Path.Combine(Environment.GetEnvironmentVariable("TEMP"), "slot.txt");
-
-        static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-        }
 
         static SlotForm NewSlotForm(string file)
         {
@@ -32,7 +28,7 @@ namespace ElswordTool.Tests
             Field<HopeTextBox>(slots, "slotNameText2").Text = name;
             Field<HopeTextBox>(slots, "firstItemsText2").Text = first;
             Field<HopeTextBox>(slots, "secondItemsText2").Text = second;
-            return ModalCloser.Run(Field<HopeButton>(slots, "saveBtn2").PerformClick);
+            return CloseModals(Field<HopeButton>(slots, "saveBtn2").PerformClick);
         }
 
         /// <summary>
@@ -146,7 +142,7 @@ namespace ElswordTool.Tests
             File.WriteAllText(SlotPath, "set=1,2\n");
             SlotForm slots = new SlotForm(main);
             slots.Show();
-            Assert.Single(ModalCloser.Run(Field<HopeButton>(slots, "executeBtn").PerformClick));
+            Assert.Single(CloseModals(Field<HopeButton>(slots, "executeBtn").PerformClick));
             Assert.Null(main.m_slotQueue);
             Assert.False(slots.IsDisposed);
             slots.Dispose();

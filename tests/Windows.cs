@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -8,13 +9,21 @@ using Xunit;
 
 namespace ElswordTool.Tests
 {
-    /// <summary>
-    /// Runs an action and closes each modal window (a message box or a dialog) that it opens, so
-    /// no test waits on one. Gives the titles and texts of the windows it closed.
-    /// </summary>
-    static class ModalCloser
+    static class Windows
     {
-        public static List<string> Run(Action action)
+        /// <summary>
+        /// A window's designer-made control or other private field.
+        /// </summary>
+        public static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
+        /// <summary>
+        /// Runs an action and closes each modal window (a message box or a dialog) that it opens,
+        /// so no test waits on one. Gives the titles and texts of the windows it closed.
+        /// </summary>
+        public static List<string> CloseModals(Action action)
         {
             List<Form> closed = new List<Form>();
             List<string> seen = new List<string>();
