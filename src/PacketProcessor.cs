@@ -19,7 +19,7 @@ public partial class PacketProcessor
     private void CheckBounds()
     {
         int value = this.reader.ReadInt322();
-        new IntValue(value);
+        this.channel.AddItem(new IntValue(value));
     }
 
     private void SendFirstValue()

@@ -30,14 +30,14 @@ namespace ElswordTool.Tests
         }
 
         [Fact]
-        public void ATokenGivesTheProgramsOwnStringAndCheckBoundsPushesNothing()
+        public void ATokenGivesTheProgramsOwnStringAndCheckBoundsPushesItsOperand()
         {
             // The token of the "Test" literal, read from the ldstr (0x72) in the sign-in window's button1_Click.
             byte[] il = typeof(ZenbeRa.Login).GetMethod("button1_Click", BindingFlags.NonPublic | BindingFlags.Instance).GetMethodBody().GetILAsByteArray();
             int at = Array.IndexOf(il, (byte)0x72);
             byte[] program = new byte[] { 2, 1, 2, 3, 4, 4 }.Concat(il.Skip(at + 1).Take(4)).ToArray();
             Assert.Equal("Test", ((TextMessage)Run(program)).Text);
-            Assert.Null(Run(new byte[] { 2, 1, 2, 3, 4 }));
+            Assert.Equal(0x04030201, ((IntValue)Run(new byte[] { 2, 1, 2, 3, 4 })).Value);
         }
 
         [Fact]

@@ -210,9 +210,9 @@ namespace ElswordTool
                 string[] lines = File.ReadAllLines(slotPath);
                 foreach (var line in lines)
                 {
-                    // Only lines with exactly one '=' are loaded, and a later line with the same
-                    // name overwrites the stored value.
-                    string[] parts = line.Split(new char[] { '=' });
+                    // Lines are split at their last '=', so a name may hold '=', and a later line
+                    // with the same name overwrites the stored value.
+                    string[] parts = Regex.Split(line, "=(?=[^=]*$)");
                     if (parts.Length == 2)
                     {
                         slot[parts[0]] = parts[1];

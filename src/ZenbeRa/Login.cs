@@ -319,7 +319,9 @@ namespace ZenbeRa {
         }
 
         private void SIgnUpButton_Click(object sender, EventArgs e) {
-            new Register().ShowDialog();
+            using (Register register = new Register()) {
+                register.ShowDialog();
+            }
         }
 
         private void Auth_Click(object sender, EventArgs e) {
