@@ -7,7 +7,7 @@ using System.Collections.Generic;
 /// </summary>
 public partial class PacketProcessor
 {
-    private readonly PacketChannel channel = new PacketChannel();
+    private readonly PacketStack stack = new PacketStack();
     private readonly PacketReader reader;
 
     public PacketProcessor(byte[] program, params Handle[] values)
@@ -15,7 +15,7 @@ public partial class PacketProcessor
         reader = new PacketReader(program);
         foreach (Handle value in values)
         {
-            channel.AddItem(value);
+            stack.AddItem(value);
         }
     }
 
@@ -30,16 +30,16 @@ public partial class PacketProcessor
             byte opcode = reader.ReadByte();
             switch (opcode)
             {
-                case 0: SendPacked(); break;
-                case 1: SendMixed(); break;
-                case 2: CheckBounds(); break;
-                case 3: SendFirstValue(); break;
-                case 4: ForwardWrapped(); break;
+                case 0: Multiply(); break;
+                case 1: ShiftLeft(); break;
+                case 2: PushInt(); break;
+                case 3: NorAndLoadSlot(); break;
+                case 4: PushString(); break;
                 case 5: EmitLongSum(); break;
                 default: throw new InvalidOperationException("Unknown opcode " + opcode);
             }
         }
-        return channel.Top;
+        return stack.Top;
     }
 
     /// <summary>
@@ -54,7 +54,7 @@ public partial class PacketProcessor
 /// <summary>
 /// The stack the handlers work on; slots are counted from the bottom.
 /// </summary>
-public class PacketChannel
+public class PacketStack
 {
     private readonly List<Handle> items = new List<Handle>();
 
@@ -104,17 +104,12 @@ public class PacketReader
         return program[position++];
     }
 
-    public int ReadInt322()
+    public int ReadInt32()
     {
         return ReadByte() | ReadByte() << 8 | ReadByte() << 16 | ReadByte() << 24;
     }
 
-    public int ReadInt32Mixed()
-    {
-        return ReadInt322();
-    }
-
-    public short ReadUInt16Advance()
+    public short ReadInt16()
     {
         return (short)(ReadByte() | ReadByte() << 8);
     }

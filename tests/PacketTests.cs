@@ -30,7 +30,7 @@ namespace ElswordTool.Tests
         }
 
         [Fact]
-        public void ATokenGivesTheProgramsOwnStringAndCheckBoundsPushesItsOperand()
+        public void ATokenGivesTheProgramsOwnStringAndPushIntPushesItsOperand()
         {
             // The token of the "Test" literal, read from the ldstr (0x72) in the sign-in window's button1_Click.
             byte[] il = typeof(ZenbeRa.Login).GetMethod("button1_Click", BindingFlags.NonPublic | BindingFlags.Instance).GetMethodBody().GetILAsByteArray();

@@ -5,10 +5,10 @@ public partial class PacketProcessor
 	/// </summary>
 	private void EmitLongSum()
 	{
-		Handle obj = channel.PopItem();
-		ulong num = channel.PopItem().AsUInt64();
-		ulong num2 = obj.AsUInt64();
+		Handle right = stack.PopItem();
+		ulong leftValue = stack.PopItem().AsUInt64();
+		ulong rightValue = right.AsUInt64();
 		// Unchecked by default, so sums wrap and the cast keeps the bits.
-		channel.AddItem(new LongValue((long)(num + num2)));
+		stack.AddItem(new LongValue((long)(leftValue + rightValue)));
 	}
 }
