@@ -299,9 +299,8 @@ namespace ElswordTool
         {
             if (components != null)
             {
-                System.ComponentModel.IContainer container = components;
                 // Disposing the container disposes every component that was added to it.
-                if (container != null) container.Dispose();
+                components.Dispose();
             }
         }
     }

@@ -216,8 +216,7 @@ namespace ElswordTool
                     if (parts.Length == 2)
                     {
                         slot[parts[0]] = parts[1];
-                        string newName = parts[0];
-                        hopeComboBox1.Items.Add(newName);
+                        hopeComboBox1.Items.Add(parts[0]);
                     }
                 }
             }
