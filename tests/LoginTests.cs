@@ -78,7 +78,7 @@ namespace ElswordTool.Tests
         public void SignUpOpensTheModalDialog()
         {
             Login login = ShownLogin();
-            string dialog = Assert.Single(CloseModals(Field<Button>(login, "SIgnUpButton").PerformClick));
+            string dialog = Assert.Single(CloseModals(Field<Button>(login, "SignUpButton").PerformClick));
             Assert.StartsWith("가입", dialog);
             login.Hide();
         }

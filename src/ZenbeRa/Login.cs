@@ -25,25 +25,25 @@ namespace ZenbeRa {
         private GroupBox groupBox1;
         private TextBox WebLogView;
         private Timer SupportTimer;
-        private Button SIgnUpButton;
+        private Button SignUpButton;
         private HopeForm hopeForm1;
         private Label label1;
         private HopeCheckBox hopeCheckBox1;
         private IContainer components;
 
         public Login() {
-            // The flag is set only after every setup step succeeds, so if any step throws, the
-            // finally block disposes the half-built form and its controls.
-            bool flag = false;
+            // The initialized flag is set only after every setup step succeeds, so if any step
+            // throws, the finally block disposes the half-built form and its controls.
+            bool initialized = false;
             try {
                 InitializeComponent();
                 hopeForm1.Image = null;
                 this.TopMost = true;
                 // The helper runs on every move, not only at startup.
                 this.LocationChanged += new EventHandler(FormPositionHelper.KeepFormOnScreen);
-                flag = true;
+                initialized = true;
             } finally {
-                if (!flag) {
+                if (!initialized) {
                     base.Dispose(true);
                 }
             }
@@ -83,7 +83,7 @@ namespace ZenbeRa {
             this.groupBox1 = new GroupBox();
             this.WebLogView = new TextBox();
             this.SupportTimer = new Timer(this.components);
-            this.SIgnUpButton = new Button();
+            this.SignUpButton = new Button();
             this.hopeForm1 = new HopeForm();
             this.label1 = new Label();
             this.hopeCheckBox1 = new HopeCheckBox();
@@ -191,15 +191,15 @@ namespace ZenbeRa {
             this.WebLogView.TabIndex = 0;
             this.WebLogView.TabStop = false;
             this.SupportTimer.Tick += new EventHandler(SupportTimer_Tick);
-            this.SIgnUpButton.Location = new Point(363, 420);
-            this.SIgnUpButton.Margin = new Padding(4, 6, 4, 6);
-            this.SIgnUpButton.Name = "button5";
-            this.SIgnUpButton.Size = new Size(206, 45);
-            this.SIgnUpButton.TabIndex = 9;
-            this.SIgnUpButton.TabStop = false;
-            this.SIgnUpButton.Text = "가입";
-            this.SIgnUpButton.UseVisualStyleBackColor = true;
-            this.SIgnUpButton.Click += new EventHandler(SIgnUpButton_Click);
+            this.SignUpButton.Location = new Point(363, 420);
+            this.SignUpButton.Margin = new Padding(4, 6, 4, 6);
+            this.SignUpButton.Name = "button5";
+            this.SignUpButton.Size = new Size(206, 45);
+            this.SignUpButton.TabIndex = 9;
+            this.SignUpButton.TabStop = false;
+            this.SignUpButton.Text = "가입";
+            this.SignUpButton.UseVisualStyleBackColor = true;
+            this.SignUpButton.Click += new EventHandler(SignUpButton_Click);
             this.hopeForm1.ControlBoxColorH = Color.White;
             this.hopeForm1.ControlBoxColorHC = Color.HotPink;
             this.hopeForm1.ControlBoxColorN = Color.White;
@@ -249,7 +249,7 @@ namespace ZenbeRa {
             base.Controls.Add(this.hopeCheckBox1);
             base.Controls.Add(this.label1);
             base.Controls.Add(this.hopeForm1);
-            base.Controls.Add(this.SIgnUpButton);
+            base.Controls.Add(this.SignUpButton);
             base.Controls.Add(this.listBox1);
             base.Controls.Add(this.button4);
             base.Controls.Add(this.userKey);
@@ -318,7 +318,7 @@ namespace ZenbeRa {
             }
         }
 
-        private void SIgnUpButton_Click(object sender, EventArgs e) {
+        private void SignUpButton_Click(object sender, EventArgs e) {
             using (Register register = new Register()) {
                 register.ShowDialog();
             }
