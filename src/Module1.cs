@@ -9,7 +9,7 @@ public static class Module1
     /// <summary>
     /// The exit code the process would end with now.
     /// </summary>
-    public static int csl()
+    public static int CurrentExitCode()
     {
         return Environment.ExitCode;
     }
@@ -17,7 +17,7 @@ public static class Module1
     /// <summary>
     /// Ends the whole process with the given exit code, whatever window is still open.
     /// </summary>
-    public static void A3AD61A8(int exitCode)
+    public static void ExitProcess(int exitCode)
     {
         Environment.Exit(exitCode);
     }

@@ -281,7 +281,7 @@ namespace ZenbeRa {
 
         private void Login_FormClosing(object sender, FormClosingEventArgs e) {
             // Runs before the window closes, whatever triggered the close.
-            Module1.A3AD61A8(Module1.csl());
+            Module1.ExitProcess(Module1.CurrentExitCode());
         }
 
         private void button1_Click(object sender, EventArgs e) {
